@@ -1,0 +1,1 @@
+<%@ Application Inherits="Lesson7.Global" %>
