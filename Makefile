@@ -1,5 +1,5 @@
-SITE = 002_Code/src/Code
-CLIENT = 001_ClientApp/src/SelfHostApp/ClientApp
+SITE = src/Code
+CLIENT = src/SelfHostApp/ClientApp
 
 build:
 	mkdir -p $(SITE)/bin $(CLIENT)/bin
